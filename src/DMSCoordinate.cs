@@ -8,17 +8,18 @@ namespace RulerLevelCompass.Classes
         public DMSCoordinate(double coordinateInDecimal)
         {
             // Rounds to whole arc seconds first, so 10.5 gives 37800 seconds, then 10°30'0". The
-            // sign stays only on degrees, and a value between -1 and 0 loses its sign.
+            // sign stays on degrees, or on minutes and seconds when degrees is zero.
             seconds = Convert.ToInt32(Math.Round(coordinateInDecimal * 3600));
             degrees = seconds / 3600;
-            seconds = Math.Abs(seconds % 3600);
+            seconds = degrees == 0 ? seconds : Math.Abs(seconds % 3600);
             minutes = seconds / 60;
             seconds %= 60;
         }
 
         public override string ToString()
         {
-            return string.Format("{0}°{1}'{2}\"", degrees, minutes, seconds);
+            return string.Format("{0}{1}°{2}'{3}\"", seconds < 0 || minutes < 0 ? "-" : "", degrees,
+                Math.Abs(minutes), Math.Abs(seconds));
         }
 
         /// <summary>

@@ -88,10 +88,8 @@ namespace RulerLevelCompass.Classes
                 return false;
             }
 
-            // The DMS fields are compared with ==, which is reference equality because
-            // DMSCoordinate has no operator overload; two locations built separately from the same
-            // Location are therefore not equal.
-            return latitude == other.latitude && longitude == other.longitude && dmsLatitude == other.dmsLatitude && dmsLongitude == other.dmsLongitude
+            // The DMS fields are compared by value, through DMSCoordinate.Equals.
+            return latitude == other.latitude && longitude == other.longitude && Equals(dmsLatitude, other.dmsLatitude) && Equals(dmsLongitude, other.dmsLongitude)
                 && comment == other.comment && DateTime == other.dateTime;
         }
 

@@ -10,4 +10,11 @@ public class DMSCoordinateTests
         Assert.Equal(new DMSCoordinate(10.5), new DMSCoordinate(10.50001));
         Assert.NotEqual(new DMSCoordinate(10.5), new DMSCoordinate(10.51));
     }
+
+    [Fact]
+    public void SignStaysBetweenMinusOneAndZero()
+    {
+        Assert.Equal("-0°30'0\"", new DMSCoordinate(-0.5).ToString());
+        Assert.NotEqual(new DMSCoordinate(-0.5), new DMSCoordinate(0.5));
+    }
 }

@@ -13,6 +13,7 @@ public class LocationDatabaseTests
 
         var saved = Assert.Single(new LocationDatabase("test").GetLocationsList());
         Assert.Equal("home", saved.Comment);
+        Assert.Equal(saved, new LocationDatabase("test").GetLocationsList()[0]);
         Assert.Throws<ArgumentNullException>(() => new LocationDatabase("test").AddLocation(null));
     }
 }
