@@ -183,8 +183,7 @@ namespace Android.Views
         readonly Context context;
         public LayoutInflater(Context context) => this.context = context;
 
-        // Finds the layout's name and the views' ids in the app's Resource class, then reads
-        // Resources/layout/NAME.axml from the output folder.
+        // Reads Resources/layout/NAME.axml; NAME and the views' ids come from the app's Resource class.
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
             var resources = context.GetType().Assembly.GetTypes().First(t => t.Name == "Resource");
